@@ -17,7 +17,7 @@ public class Pause : MonoBehaviour
     private Image panelImg;
 
     [HideInInspector]
-    public Button[] boutons;
+    public Button[] boutons = new Button[2];
 
 
     // Steam Callbacks

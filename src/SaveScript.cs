@@ -1,0 +1,12 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class SaveScript : MonoBehaviour
+{
+    //Sauvegarde la scène active
+    public void SaveData()
+    {
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "save.txt"), SceneManager.GetActiveScene().name);
+    }
+}
