@@ -47,7 +47,7 @@ public static class Program
             case "overlay": SteamAPI.Post(new GameOverlayActivated_t { m_bActive = (byte)(arg == "on" ? 1 : 0) }); break;
             case "inventory": Dat_Game.isOpen = !Dat_Game.isOpen; break;
             case "notes": Dat_Game.notesOpen = !Dat_Game.notesOpen; break;
-            case "click": panel.GetChild(int.Parse(arg)).GetComponent<Button>().onClick.Invoke(); break;
+            case "click": Button button = panel.GetChild(int.Parse(arg)).GetComponent<Button>(); if (button.gameObject.activeSelf) { button.onClick.Invoke(); } break;
             case "unlock": achievements.UnlockSteamAchievement(arg); break;
             case "lock": achievements.DEBUG_LockAchievements(arg); break;
             case "status": status = $"{arg} unlocked: {achievements.GetSteamAchievementsStatus(arg)}\n"; break;
@@ -59,7 +59,6 @@ public static class Program
     public static void Main()
     {
         BuildScene();
-        string line;
-        while (!Application.quitRequested && (line = Console.ReadLine()) != null) { Console.WriteLine(Step(line)); }
+        while (!Application.quitRequested && Console.ReadLine() is string line) { Console.WriteLine(Step(line)); }
     }
 }

@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class SaveScript : MonoBehaviour
 {
-    //Sauvegarde la scène active
     public void SaveData()
     {
         File.WriteAllText(Path.Combine(Application.persistentDataPath, "save.txt"), SceneManager.GetActiveScene().name);

@@ -59,7 +59,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         private bool started;
-        private void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+        private void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
         internal void Wake() { Call("Awake"); Call("OnEnable"); }
 
         public static void Frame()
