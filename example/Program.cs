@@ -32,7 +32,8 @@ public static class Program
             if (i > 0) { child.AddComponent<Button>(); }
             child.transform.SetParent(prefab.transform);
         }
-        new GameObject("Pause").AddComponent<Pause>().panelPref = prefab;
+        Pause pause = new GameObject("Pause").AddComponent<Pause>();
+        (pause.panelPref, pause.boutons) = (prefab, []); //vide dans la scène
         MonoBehaviour.Frame();
         panel = GameObject.FindGameObjectWithTag("Canvas").transform.GetChild(0);
     }

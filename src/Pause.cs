@@ -17,7 +17,7 @@ public class Pause : MonoBehaviour
     private Image panelImg;
 
     [HideInInspector]
-    public Button[] boutons = new Button[2];
+    public Button[] boutons;
 
 
     // Steam Callbacks
@@ -79,6 +79,7 @@ public class Pause : MonoBehaviour
 
 
         //Récupérer les boutons inventaire et Dat
+        boutons = new Button[2];
         boutons[0] = GameObject.Find("IconInv").GetComponent<Button>();
         boutons[1] = GameObject.Find("IconNotes").GetComponent<Button>();
     }

@@ -1,4 +1,4 @@
-// Stand-in for Steamworks.NET and the Steam client: the members that the project calls, and Post (a client event).
+// Stand-in for Steamworks.NET and the Steam client: called members, and Post (a client event).
 using System;
 using System.Collections.Generic;
 

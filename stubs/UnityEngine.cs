@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the members that the project calls, and the engine's part (Frame, Input.Release).
+// Stand-in for the Unity engine: called members, and the engine's part (Frame, Input.Release).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,7 +31,7 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent)
         {
-            GameObject copy = new(name) { tag = tag, activeSelf = activeSelf };
+            GameObject copy = new(name) { activeSelf = activeSelf };
             copy.components.AddRange(components.Select(c => c.Copy(copy)));
             foreach (Transform child in transform) { child.gameObject.Copy(copy.transform); }
             copy.transform.SetParent(parent);
